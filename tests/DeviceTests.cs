@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using com.unity3d.player;
@@ -80,18 +81,18 @@ public class DeviceTests
     [Fact]
     public void AndroidDeviceKeepsTheLanguageJavaGave()
     {
-        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        CultureInfo culture = CultureInfo.CurrentCulture;
         try
         {
             AndroidDevice device = new AndroidDevice();
-            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
             Assert.Equal("fr", device.GetSystemLanguage());
-            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             Assert.Equal("fr", device.GetSystemLanguage());
         }
         finally
         {
-            System.Globalization.CultureInfo.CurrentCulture = culture;
+            CultureInfo.CurrentCulture = culture;
         }
     }
 
