@@ -1,6 +1,5 @@
 using Loader;
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -52,12 +51,11 @@ public class WindowsDevice : Device
     {
         get
         {
-            NetworkInterface adapter = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(a =>
-                a.NetworkInterfaceType != NetworkInterfaceType.Loopback && a.OperationalStatus == OperationalStatus.Up &&
-                a.GetPhysicalAddress().GetAddressBytes().Length > 0);
-            if (adapter == null)
-                return string.Empty;
-            return string.Join(":", adapter.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("x2")));
+            byte[] address = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(a => a.NetworkInterfaceType != NetworkInterfaceType.Loopback && a.OperationalStatus == OperationalStatus.Up)
+                .Select(a => a.GetPhysicalAddress().GetAddressBytes())
+                .FirstOrDefault(bytes => bytes.Length > 0) ?? new byte[0];
+            return string.Join(":", address.Select(b => b.ToString("x2")));
         }
     }
 
@@ -189,7 +187,7 @@ public class WindowsDevice : Device
     /// </summary>
     public override int GetProcessMemory()
     {
-        return (int)(Process.GetCurrentProcess().WorkingSet64 / (1024 * 1024));
+        return (int)(Environment.WorkingSet / (1024 * 1024));
     }
     #endregion
 
