@@ -1,6 +1,8 @@
 using Loader;
+using System.Globalization;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -51,24 +53,10 @@ public class IOSDevice : Device
     {
         get
         {
-            var windowsVersion = SystemInfo.operatingSystem;
-            if (windowsVersion.Contains("Windows XP"))
-            {
-                return 5.0f;
-            }
-            if (windowsVersion.Contains("Windows 7"))
-            {
-                return 7.0f;
-            }
-            if (windowsVersion.Contains("Windows 8"))
-            {
-                return 8.0f;
-            }
-            if (windowsVersion.Contains("Windows 10"))
-            {
-                return 10.0f;
-            }
-            return 0;
+            // The system names itself like "iOS 17.2.1": the version is its first number, up to
+            // one decimal part.
+            Match version = Regex.Match(SystemInfo.operatingSystem, @"\d+(\.\d+)?");
+            return version.Success ? float.Parse(version.Value, CultureInfo.InvariantCulture) : 0;
         }
     }
 

@@ -122,6 +122,8 @@ public class DeviceTests
         PlayerPrefs.filePath = Path.GetTempFileName();
         File.Delete(PlayerPrefs.filePath);
         IOSDevice device = new IOSDevice();
+        SystemInfo.operatingSystem = "iOS 17.2.1";
+        Assert.Equal(17.2f, device.SDKVersion);
 
         Assert.Equal(SystemInfo.deviceUniqueIdentifier.ToLower(), device.DeviceID);
         Assert.Equal(device.DeviceID, PlayerPrefs.GetString("device_identifier"));

@@ -42,6 +42,7 @@ public class MeshEffectTests
         Color32 tl = Color.white, tr = Color.blue, bl = Color.yellow, br = Color.black;
         List<Color32> colors = Modify(Effect<ImageGradient>(), 8);
         Assert.Equal(new[] { bl, tl, tr, tr, br, bl, grey, grey }, colors);
+        Assert.Equal(new[] { grey, grey, grey }, Modify(Effect<ImageGradient>(), 3));
     }
 
     [Fact]

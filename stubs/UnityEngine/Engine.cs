@@ -48,7 +48,7 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string operatingSystem => RuntimeInformation.OSDescription;
+        public static string operatingSystem { get; set; } = RuntimeInformation.OSDescription;
 
         public static string deviceUniqueIdentifier => FileOrMachineName("/etc/machine-id");
 

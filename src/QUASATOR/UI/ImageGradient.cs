@@ -32,12 +32,12 @@ namespace QUASATOR.UI
         }
 
         /// <summary>
-        /// Recolours only the first six vertices, one quad as two triangles, and expects at least
-        /// that many. Any further vertices keep their colours.
+        /// Recolours only the first six vertices, one quad as two triangles; a mesh with fewer is
+        /// left as is. Any further vertices keep their colours.
         /// </summary>
         public void ModifyVertices(List<UIVertex> vertexList)
         {
-            if (!IsActive())
+            if (!IsActive() || vertexList.Count < 6)
                 return;
 
             // Indices are read as bottom-left, top-left, top-right, top-right, bottom-right,
