@@ -31,8 +31,7 @@ namespace QUASATOR.UI
             if (!IsActive())
                 return;
 
-            int tempcount = vertexList.Count;
-            if (tempcount > 0)
+            if (vertexList.Count > 0)
             {
                 // Works in groups of six vertices, one quad as two triangles, and a trailing group
                 // shorter than six is left as is. Indices 0, 1 and 5 take the top colour, and 2, 3
