@@ -20,7 +20,7 @@ public class AndroidDevice : Device
         {
             if (javaObject == null)
             {
-                AndroidJavaClass unityPlayer = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 javaObject = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             }
             return javaObject;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Loader;
 
 
-public class LoadDevice : UnityEngine.MonoBehaviour
+public class LoadDevice : MonoBehaviour
 {
 
     /// <summary>
@@ -21,7 +21,7 @@ public class LoadDevice : UnityEngine.MonoBehaviour
         }
         else if (PlatformManager.IsEditor || PlatformManager.IsPC)
         {
-            Loader.DeviceManager.Device = new WindowsDevice();
+            DeviceManager.Device = new WindowsDevice();
         }
     }
 
