@@ -62,23 +62,23 @@ namespace QUASATOR.Language
         /// </summary>
         private ComponentValues getComponentValues(LanguageManager.Language _language)
         {
-            LanguageManager.Language change;
+            LanguageManager.Language groupLanguage;
 
             if (_language == LanguageManager.Language.KO_KR || _language == LanguageManager.Language.EN_US || _language == LanguageManager.Language.ZH_CN)
             {
-                change = LanguageManager.Language.KO_KR;
+                groupLanguage = LanguageManager.Language.KO_KR;
             }
             else
             {
-                change = _language;
+                groupLanguage = _language;
             }
 
-            int accessValue = -1;
+            int index = -1;
             for (int i = 0; i < valuesList.Count; ++i)
             {
-                if (valuesList[i].language == change)
+                if (valuesList[i].language == groupLanguage)
                 {
-                    accessValue = i;
+                    index = i;
                     break;
                 }
             }
@@ -86,18 +86,18 @@ namespace QUASATOR.Language
             // Missing entries are created on demand, so even drawing a new language appends to the
             // list. The new entry starts as a copy of the first entry, or of the class defaults
             // when the list is empty, and then gets its language key.
-            if (accessValue == -1)
+            if (index == -1)
             {
                 ComponentValues addValues = new ComponentValues();
                 if (valuesList.Count > 0)
                 {
                     addValues.CopyValue(valuesList[0]);
                 }
-                addValues.language = change;
+                addValues.language = groupLanguage;
                 valuesList.Add(addValues);
                 return addValues;
             }
-            return valuesList[accessValue];
+            return valuesList[index];
         }
     }
 
